@@ -25,6 +25,9 @@ Description = "Criterion that matches certain IPv4 ranges")]
                 return ip == Model.IP;
             }
 
+            if (ip.Contains(':'))
+                return false;
+
             int[] visIp = ip.Split('.').Select(s => int.Parse(s)).ToArray();
             int[] valIp = Model.IP.Split('.').Select(s => int.Parse(s)).ToArray();
 

@@ -1,4 +1,4 @@
-// Plain stand-in for the EPiServer CMS host. Main: criteria dll, condition, IP, [query]
+// Plain stand-in for the EPiServer CMS host.
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Reflection;
@@ -55,8 +55,7 @@ namespace EPiServer.Personalization.VisitorGroups
                 model.IP = args[2];
                 Validator.ValidateObject(model, new ValidationContext(model));
                 criterion.Model = model.Copy();
-                var request = new SimpleWorkerRequest("/", "/", "", args.Length > 3 ? args[3] : null, null);
-                Console.WriteLine("IsMatch: " + criterion.IsMatch(null, new HttpContextWrapper(new HttpContext(request))));
+                Console.WriteLine("IsMatch: " + criterion.IsMatch(null, new HttpContextWrapper(new HttpContext(new SimpleWorkerRequest("/", "/", "", args.Length > 3 ? args[3] : null, null)))));
             }
         }
     }

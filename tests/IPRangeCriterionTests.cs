@@ -12,10 +12,10 @@ public class IPRangeCriterionTests
     [DataRow(Equal, "127.0.0.1", null, true)]
     [DataRow(GT, "10.1.0.0", "TestIP=10.0.9.9", false)]
     [DataRow(LT, "10.1.0.0", "TestIP=10.0.9.9", true)]
+    [DataRow(GT, "10.1.0.0", "TestIP=::1", false)]
     public void IsMatch(IPCompareCondition condition, string ip, string query, bool expected)
     {
-        var criterion = new IPRangeCriterion { Model = (IPRangeModel)new IPRangeModel { Condition = condition, IP = ip }.Copy() };
-        var request = new SimpleWorkerRequest("/", "/", "", query, null);
-        Assert.AreEqual(expected, criterion.IsMatch(null, new HttpContextWrapper(new HttpContext(request))));
+        var criterion = new IPRangeCriterion { Model = new IPRangeModel { Condition = condition, IP = ip } };
+        Assert.AreEqual(expected, criterion.IsMatch(null, new HttpContextWrapper(new HttpContext(new SimpleWorkerRequest("/", "/", "", query, null)))));
     }
 }
